@@ -333,6 +333,10 @@ namespace DalveRa
             {
                 newConfig.SmtpAuthentication = config.SmtpAuthentication;
             }
+            if (config.EnableSsl != newConfig.EnableSsl)
+            {
+                newConfig.EnableSsl = config.EnableSsl;
+            }
             if (config.MailFrom != null)
             {
                 newConfig.MailFrom = config.MailFrom;
@@ -344,6 +348,11 @@ namespace DalveRa
             if (config.MailSubject != null)
             {
                 newConfig.MailSubject = config.MailSubject;
+            }
+
+            if (config.DisableLoggingForLevel != null)
+            {
+                newConfig.DisableLoggingForLevel = config.DisableLoggingForLevel;
             }
 
             // Targets is copied as given, with no fallback.

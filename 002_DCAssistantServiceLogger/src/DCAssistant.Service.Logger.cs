@@ -13,9 +13,7 @@ namespace DCAssistant.Service.Logger {
 
             Hierarchy logHierarchy = (Hierarchy)LogManager.GetRepository();
             PatternLayout layout = new PatternLayout();
-            // hh is the 12-hour clock with no AM/PM marker, so 09:00 and 21:00 both print as
-            // 09:00:00.
-            layout.ConversionPattern = @"%-5p%d{yyyy-MM-dd hh:mm:ss} – %m%n";
+            layout.ConversionPattern = @"%-5p%d{yyyy-MM-dd HH:mm:ss} – %m%n";
             layout.ActivateOptions();
 
             RollingFileAppender fileappender = new RollingFileAppender();
@@ -49,7 +47,7 @@ namespace DCAssistant.Service.Logger {
 
             Hierarchy logHierarchy = (Hierarchy)LogManager.GetRepository();
             PatternLayout layout = new PatternLayout();
-            layout.ConversionPattern = @"%-5p%d{yyyy-MM-dd hh:mm:ss} – %m%n";
+            layout.ConversionPattern = @"%-5p%d{yyyy-MM-dd HH:mm:ss} – %m%n";
             layout.ActivateOptions();
 
             RollingFileAppender fileappender = new RollingFileAppender();

@@ -159,6 +159,206 @@ namespace DownloadManager.Installer.UninstallTrackingService {
     }
     
     /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class CancelUninstallRequest : RequestBase {
+        
+        private string machineIdField;
+        
+        private string installIdField;
+        
+        private string versionField;
+        
+        private bool isSearchRestoreField;
+        
+        private bool isHomepageRestoreField;
+        
+        private string stepField;
+        
+        private string ipField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string MachineId {
+            get {
+                return this.machineIdField;
+            }
+            set {
+                this.machineIdField = value;
+                this.RaisePropertyChanged("MachineId");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string InstallId {
+            get {
+                return this.installIdField;
+            }
+            set {
+                this.installIdField = value;
+                this.RaisePropertyChanged("InstallId");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string Version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+                this.RaisePropertyChanged("Version");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public bool IsSearchRestore {
+            get {
+                return this.isSearchRestoreField;
+            }
+            set {
+                this.isSearchRestoreField = value;
+                this.RaisePropertyChanged("IsSearchRestore");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public bool IsHomepageRestore {
+            get {
+                return this.isHomepageRestoreField;
+            }
+            set {
+                this.isHomepageRestoreField = value;
+                this.RaisePropertyChanged("IsHomepageRestore");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string Step {
+            get {
+                return this.stepField;
+            }
+            set {
+                this.stepField = value;
+                this.RaisePropertyChanged("Step");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public string IP {
+            get {
+                return this.ipField;
+            }
+            set {
+                this.ipField = value;
+                this.RaisePropertyChanged("IP");
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class CompleteUninstallRequest : RequestBase {
+        
+        private string machineIdField;
+        
+        private string installIdField;
+        
+        private string versionField;
+        
+        private bool isSearchRestoreField;
+        
+        private bool isHomepageRestoreField;
+        
+        private string ipField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string MachineId {
+            get {
+                return this.machineIdField;
+            }
+            set {
+                this.machineIdField = value;
+                this.RaisePropertyChanged("MachineId");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string InstallId {
+            get {
+                return this.installIdField;
+            }
+            set {
+                this.installIdField = value;
+                this.RaisePropertyChanged("InstallId");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string Version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+                this.RaisePropertyChanged("Version");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public bool IsSearchRestore {
+            get {
+                return this.isSearchRestoreField;
+            }
+            set {
+                this.isSearchRestoreField = value;
+                this.RaisePropertyChanged("IsSearchRestore");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public bool IsHomepageRestore {
+            get {
+                return this.isHomepageRestoreField;
+            }
+            set {
+                this.isHomepageRestoreField = value;
+                this.RaisePropertyChanged("IsHomepageRestore");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string IP {
+            get {
+                return this.ipField;
+            }
+            set {
+                this.ipField = value;
+                this.RaisePropertyChanged("IP");
+            }
+        }
+    }
+    
+    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://tempuri.org/")]
     [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
