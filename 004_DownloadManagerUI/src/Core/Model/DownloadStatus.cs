@@ -1,0 +1,9 @@
+namespace DownloadManager.UI.Core.Model
+{
+    public enum DownloadStatus
+    {
+        Running,
+        Paused,
+        Completed
+    }
+}
