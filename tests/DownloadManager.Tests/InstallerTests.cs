@@ -7,6 +7,20 @@ namespace DownloadManager.Tests
 {
     public class InstallerTests
     {
+        /// <summary>
+        /// Each call: its SOAP action, then two values its request must carry.
+        /// </summary>
+        private static void AssertCallsReached(Loopback service, string[][] calls)
+        {
+            foreach (string[] call in calls)
+            {
+                Stubs.RecordedRequest request = service.Next();
+                Assert.Equal("\"http://tempuri.org/" + call[0] + "\"", request.Headers["SOAPAction"]);
+                Assert.Contains(call[1], request.Body);
+                Assert.Contains(call[2], request.Body);
+            }
+        }
+
         [Fact]
         public void InstallClientSendsEachCallWithItsActionAndValues()
         {
@@ -28,13 +42,7 @@ namespace DownloadManager.Tests
                     new[] { "Cancel", "consent", "inst-1" },
                     new[] { "Complete", "machine-1", "2.1.0.0" }
                 };
-                foreach (string[] call in expected)
-                {
-                    Stubs.RecordedRequest request = service.Next();
-                    Assert.Equal("\"http://tempuri.org/" + call[0] + "\"", request.Headers["SOAPAction"]);
-                    Assert.Contains(call[1], request.Body);
-                    Assert.Contains(call[2], request.Body);
-                }
+                AssertCallsReached(service, expected);
             }
         }
 
@@ -55,13 +63,7 @@ namespace DownloadManager.Tests
                     new[] { "Cancel", "survey", ">true<" },
                     new[] { "Complete", "inst-2", ">true<" }
                 };
-                foreach (string[] call in expected)
-                {
-                    Stubs.RecordedRequest request = service.Next();
-                    Assert.Equal("\"http://tempuri.org/" + call[0] + "\"", request.Headers["SOAPAction"]);
-                    Assert.Contains(call[1], request.Body);
-                    Assert.Contains(call[2], request.Body);
-                }
+                AssertCallsReached(service, expected);
             }
         }
     }
