@@ -9,6 +9,7 @@ using DownloadManager.UI.Properties;
 using DownloadManager.UI.ViewModels;
 using DownloadManager.UI.WcfLocalhostService;
 using log4net;
+using log4net.Config;
 
 namespace DownloadManager.UI
 {
@@ -29,8 +30,9 @@ namespace DownloadManager.UI
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            XmlConfigurator.Configure();
             base.OnStartup(e);
-            FileDownloadUrl = e.Args.FirstOrDefault(a => a != AppConstant.MinimizeCmd && a != AppConstant.StartMenuCommand);
+            FileDownloadUrl = e.Args.FirstOrDefault(a => a != AppConstant.MinimizeCmd && a != AppConstant.StartMenuCommand && a != "--demo");
 
             if (Settings.Default.UpgradeRequired)
             {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using DalveRa;
 using DalveRa.Config;
@@ -202,6 +203,22 @@ namespace DownloadManager.Tests
                 Assert.Equal("/v1/event-stat?eventType=DownloadManager.Tests.DalveRaTests.FlowTargetPostsEventsToTheFlowService.WARN&eventVersion=1", warning.PathAndQuery);
                 Assert.Contains("Disk nearly full", warning.Body);
             }
+        }
+
+        [Fact]
+        public void FlowTargetOutlivesAnUnreachableFlowService()
+        {
+            Logger logger = Logger.GetLogger("tests", new CalmevikLoggerConfiguration
+            {
+                Targets = "{\"FlowNetTarget\":\"Info\"}",
+                FlowHostSchema = "http",
+                FlowHostName = "127.0.0.1",
+                FlowPort = Loopback.FreePort(),
+                FlowApplicationId = "app-19"
+            });
+
+            logger.Info(new { OrderId = 44 }, "OrderSaved", 2);
+            Thread.Sleep(1000);
         }
 
         [Fact]

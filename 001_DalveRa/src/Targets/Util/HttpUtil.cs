@@ -50,7 +50,6 @@ namespace DalveRa.Targets.Util
                     webClient.Headers.Add(headerParam.Key, headerParam.Value);
                 }
 
-                webClient.UploadStringCompleted += WebClient_UploadStringCompleted;
                 webClient.UploadStringAsync(_uri, _postBody);
             }
         }
@@ -66,7 +65,7 @@ namespace DalveRa.Targets.Util
                 }
 
                 // The status is always reported as BadRequest, whatever the actual failure was.
-                throw new FlowHttpResponseException(HttpStatusCode.BadRequest, e.Error.Message, _uri.ToString(), _postBody,
+                throw new FlowHttpResponseException(HttpStatusCode.BadRequest, e.Result, _uri.ToString(), _postBody,
                     headerString);
             }
         }
