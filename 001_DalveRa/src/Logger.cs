@@ -29,12 +29,13 @@ namespace DalveRa
         }
 
         /// <summary>
-        /// Any Logger being finalized shuts down NLog for the whole process, including loggers
-        /// other instances still hold.
+        /// NLog is shut down only when the process ends, so a Logger collected earlier leaves the
+        /// loggers other instances hold writing.
         /// </summary>
         ~Logger()
         {
-            LogManager.Shutdown();
+            if (Environment.HasShutdownStarted)
+                LogManager.Shutdown();
         }
 
         public static Logger GetLogger(string loggerName)

@@ -3,11 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using DalveRa;
 using DalveRa.Config;
+using DalveRa.Targets;
 using NLog;
 using NLog.Config;
 using NLog.Targets;
@@ -33,15 +35,10 @@ namespace DownloadManager.Tests
         }
 
         /// <summary>
-        /// Logger builds NLog's configuration once per process; each test starts from none. The
-        /// old targets are kept from finalizing, as FlowNetTarget's finalizer shuts NLog down.
+        /// Logger builds NLog's configuration once per process; each test starts from none.
         /// </summary>
         internal static void ResetNLog()
         {
-            if (LogManager.Configuration != null)
-            {
-                LogManager.Configuration.AllTargets.ToList().ForEach(GC.SuppressFinalize);
-            }
             LogManager.Configuration = null;
         }
 
@@ -101,6 +98,28 @@ namespace DownloadManager.Tests
             Assert.Contains(" Warn line 59 ", last);
             Assert.Contains("DalveRaTests.FileTargetWritesTheVerboseLayoutAndKeepsAtMostMaxArchiveFiles", last);
             Assert.Equal(2, Directory.GetFiles(Path.Combine(_folder, "archive")).Length);
+        }
+
+        [Fact]
+        public void ACollectedLoggerOrFlowTargetLeavesLoggingOn()
+        {
+            string logFile = Path.Combine(_folder, "log.txt");
+            Logger logger = Logger.GetLogger("tests", new CalmevikLoggerConfiguration { Targets = "{\"FileTarget\":\"Warn\"}", FileName = logFile });
+
+            DropLoggerAndFlowTarget();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            logger.Warn("still logging");
+            LogManager.Flush();
+
+            Assert.Contains(" Warn still logging ", File.ReadAllText(logFile));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void DropLoggerAndFlowTarget()
+        {
+            new Logger("dropped");
+            new FlowNetTarget("dropped");
         }
 
         [Fact]

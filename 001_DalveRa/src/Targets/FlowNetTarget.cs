@@ -100,7 +100,8 @@ namespace DalveRa.Targets
 
         ~FlowNetTarget()
         {
-            LogManager.Shutdown();
+            if (Environment.HasShutdownStarted)
+                LogManager.Shutdown();
         }
 
         /// <summary>

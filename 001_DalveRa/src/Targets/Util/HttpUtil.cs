@@ -64,8 +64,9 @@ namespace DalveRa.Targets.Util
                     headerString = headerString + headerParam.Key + ":" + headerParam.Value + "; ";
                 }
 
-                // The status is always reported as BadRequest, whatever the actual failure was.
-                throw new FlowHttpResponseException(HttpStatusCode.BadRequest, e.Result, _uri.ToString(), _postBody,
+                // BadRequest stands for a failure that got no HTTP response, such as an unreachable host.
+                HttpWebResponse response = (e.Error as WebException)?.Response as HttpWebResponse;
+                throw new FlowHttpResponseException(response?.StatusCode ?? HttpStatusCode.BadRequest, e.Error.Message, _uri.ToString(), _postBody,
                     headerString);
             }
         }
