@@ -29,7 +29,7 @@ namespace DCAssistant.Service.Logger {
             fileappender.ActivateOptions();
             logHierarchy.Root.AddAppender(fileappender);
 
-            MemoryAppender appender = new MemoryAppender();
+            MemoryAppender appender = new BoundedMemoryAppender();
             appender.ActivateOptions();
             logHierarchy.Root.AddAppender(appender);
 
@@ -61,12 +61,27 @@ namespace DCAssistant.Service.Logger {
             fileappender.ActivateOptions();
             logHierarchy.Root.AddAppender(fileappender);
 
-            MemoryAppender appender = new MemoryAppender();
+            MemoryAppender appender = new BoundedMemoryAppender();
             appender.ActivateOptions();
             logHierarchy.Root.AddAppender(appender);
 
             logHierarchy.Root.Level = Level.All;
             logHierarchy.Configured = true;
+        }
+    }
+
+    /// <summary>
+    /// Memory appender for the long-running service: on reaching MaxEvents it is cleared, as the
+    /// log file is truncated at its size limit, so it never grows without bound.
+    /// </summary>
+    class BoundedMemoryAppender : MemoryAppender {
+        const int MaxEvents = 1000;
+
+        protected override void Append(LoggingEvent loggingEvent) {
+            if (m_eventsList.Count >= MaxEvents) {
+                Clear();
+            }
+            base.Append(loggingEvent);
         }
     }
 }

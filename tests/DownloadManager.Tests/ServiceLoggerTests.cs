@@ -34,6 +34,23 @@ namespace DownloadManager.Tests
             AssertEveryLevelIsWrittenAndHeld(ServiceLogger.SetupWcfLog, "/WindowsService/Wcf.log");
         }
 
+        [Fact]
+        public void SetupHoldsAtMostAThousandEventsInMemory()
+        {
+            ServiceLogger.Setup();
+            MemoryAppender memory = ((Hierarchy)LogManager.GetRepository()).Root.Appenders.OfType<MemoryAppender>().Single();
+
+            ILog log = LogManager.GetLogger(typeof(ServiceLoggerTests));
+            for (int i = 0; i <= 1000; i++)
+            {
+                log.Debug("event " + i);
+            }
+
+            LoggingEvent[] held = memory.GetEvents();
+            Assert.InRange(held.Length, 1, 1000);
+            Assert.Equal("event 1000", held.Last().RenderedMessage);
+        }
+
         private static void AssertEveryLevelIsWrittenAndHeld(Action setup, string fileName)
         {
             setup();
