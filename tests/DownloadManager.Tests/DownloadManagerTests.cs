@@ -116,6 +116,12 @@ namespace DownloadManager.Tests
             RecoverDownloadService.Remove(first);
             Assert.Equal("http://127.0.0.1/b.zip", RecoverDownloadService.RecoverData.Single().Url);
 
+            using (File.Open(AppConstant.DownloadItemFilePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                RecoverDownloadService.Add(first);
+            }
+            Assert.Equal("http://127.0.0.1/b.zip", RecoverDownloadService.RecoverData.Single().Url);
+
             File.WriteAllText(AppConstant.DownloadItemFilePath, "{ not json");
             Assert.Empty(RecoverDownloadService.RecoverData);
         }
@@ -161,7 +167,7 @@ namespace DownloadManager.Tests
             Assert.Equal(new[] { "TargetPath=" + exe, "Arguments=--startmenu", "Description=Download Companion", "IconLocation=" + exe + ",0" }, File.ReadAllLines(shortcut));
             using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run"))
             {
-                Assert.Equal(Path.GetDirectoryName(exe) + @"\DownloadManager.exe --minimize", run.GetValue("Download Companion"));
+                Assert.Equal("\"" + Path.GetDirectoryName(exe) + @"\DownloadManager.exe"" --minimize", run.GetValue("Download Companion"));
             }
             Settings.Default.Reload();
             Assert.True(Settings.Default.RunOnStartup);

@@ -5,13 +5,14 @@ using log4net;
 using DownloadManager.UI.Core.Constant;
 using DownloadManager.UI.Core.Model;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 
 namespace DownloadManager.UI.Core
 {
     /// <summary>
     /// Keeps unfinished downloads in one JSON file; every public call reads the whole file, changes
-    /// the list and writes it back, with no lock, so two concurrent calls can lose one change.
+    /// the list and writes it back, one call at a time, so concurrent calls lose no change.
     /// </summary>
     public class RecoverDownloadService
     {
@@ -46,6 +47,7 @@ namespace DownloadManager.UI.Core
         /// Add Item to the File path.
         /// </summary>
         /// <param name="item"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void Add(DownloadItem item)
         {
             try
@@ -75,6 +77,7 @@ namespace DownloadManager.UI.Core
         /// Remove the item
         /// </summary>
         /// <param name="item"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void Remove(DownloadItem item)
         {
             try
@@ -100,6 +103,7 @@ namespace DownloadManager.UI.Core
         /// Update Th item
         /// </summary>
         /// <param name="item"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void Update(DownloadItem item)
         {
             try
@@ -132,7 +136,7 @@ namespace DownloadManager.UI.Core
             List<DownloadItem> data = new List<DownloadItem>();
             try
             {
-                // An empty string, from a missing or unreadable file, makes the deserializer
+                // An empty string, from a missing file, makes the deserializer
                 // return null rather than throw; the null check below turns that into an empty
                 // list.
                 data = JsonConvert.DeserializeObject<List<DownloadItem>>(content);
@@ -166,7 +170,10 @@ namespace DownloadManager.UI.Core
             }
             catch (Exception ex)
             {
+                // A file that is there but cannot be read is not taken as empty, so no caller
+                // saves over the downloads it holds.
                 Log.Error(ex.Message, ex);
+                throw;
             }
             return contents;
         }

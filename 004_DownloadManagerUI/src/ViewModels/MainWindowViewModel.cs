@@ -336,6 +336,7 @@ namespace DownloadManager.UI.ViewModels
         private void DeleteItemClick(object obj)
         {
             var items = DownloadItemList.Where(a => a.IsSelected).ToList();
+            items.ForEach(item => item.Stop());
 
             DownloadItemList = new ObservableCollection<DownloadItem>(DownloadItemList.Where(a => !a.IsSelected));
             items.ForEach(RecoverDownloadService.Remove);
@@ -353,7 +354,7 @@ namespace DownloadManager.UI.ViewModels
         private void GiveUniqueNameToDownloadFile()
         {
             DownloadItem existingItem = DownloadItemList.SingleOrDefault(a => a.Url == PopupUrl && a.FilePath == Path.Combine(PopupFileLocation, PopupFileName));
-            if (existingItem != null)
+            if (existingItem != null || File.Exists(Path.Combine(PopupFileLocation, PopupFileName)))
             {
                 //Rename file if similar file(with same name) exists
                 int i = 0;
@@ -443,7 +444,7 @@ namespace DownloadManager.UI.ViewModels
             PopupUrl = downloadUrl;
             if (!string.IsNullOrEmpty(PopupUrl))
             {
-                PopupFileName = Path.GetFileName(PopupUrl);
+                PopupFileName = Path.GetFileName(PopupUrl.Split('?', '#')[0]);
                 PopupFileLocation = GetDownloadFolderPath();
 
                 if (SkipConsent)
@@ -507,7 +508,7 @@ namespace DownloadManager.UI.ViewModels
 
         private void ResumeItemDownloadClick(object obj)
         {
-            List<DownloadItem> selectedItemList = DownloadItemList.Where(a => a.IsSelected && a.Status != DownloadStatus.Completed).ToList();
+            List<DownloadItem> selectedItemList = DownloadItemList.Where(a => a.IsSelected && a.Status == DownloadStatus.Paused).ToList();
             selectedItemList.ForEach(item =>
             {
                 Toqe.Downloader.Business.Contract.IDownload downloader = DownloaderService.PerformDownload(item.Url, item.FilePath);

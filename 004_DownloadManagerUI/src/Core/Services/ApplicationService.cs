@@ -47,7 +47,7 @@ namespace DownloadManager.UI.Core.Services
             using (RegistryKey baseKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Calmevik\Download Companion", false))
             {
                 if (baseKey != null)
-                    id = baseKey.GetValue("MachineID", null).ToString();
+                    id = baseKey.GetValue("MachineID", string.Empty).ToString();
             }
             return id;
         }

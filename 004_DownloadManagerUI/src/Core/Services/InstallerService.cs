@@ -32,9 +32,9 @@ namespace DownloadManager.UI.Core.Services
                 // Each step runs in order; if one throws, the later steps are skipped and the
                 // error is only logged.
                 CreateShortcut();
+                UpgradeApplication();
                 // Always turns on run-at-login during install, whatever the saved setting was.
                 RunOnStartUp(true);
-                UpgradeApplication();
             }
             catch (Exception ex)
             {
@@ -95,11 +95,11 @@ namespace DownloadManager.UI.Core.Services
                     if (command)
                     {
                         log.InfoFormat("Setting RunOnStartUp");
-                        // Stored value is "<exe folder>\DownloadManager.exe <MinimizeCmd>", so
-                        // Windows starts the app minimized at login. The path is not quoted, so a
-                        // folder with spaces splits into separate arguments.
-                        baseKey.SetValue(appName, String.Join(" ", System.IO.Path.GetDirectoryName(
-                            Assembly.GetExecutingAssembly().Location) + "\\DownloadManager.exe", AppConstant.MinimizeCmd));
+                        // Stored value is "<exe folder>\DownloadManager.exe" <MinimizeCmd>, so
+                        // Windows starts the app minimized at login. The path is quoted, so a
+                        // folder with spaces stays one program path.
+                        baseKey.SetValue(appName, String.Join(" ", "\"" + System.IO.Path.GetDirectoryName(
+                            Assembly.GetExecutingAssembly().Location) + "\\DownloadManager.exe\"", AppConstant.MinimizeCmd));
                     }
                     else
                     {
