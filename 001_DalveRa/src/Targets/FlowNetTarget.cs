@@ -114,7 +114,7 @@ namespace DalveRa.Targets
         }
 
         /// <summary>
-        /// Works on a copy of nothing: it writes data, eventType and eventVersion back into the
+        /// Works on no copy: it writes data, eventType and eventVersion back into the
         /// event's own properties, so other targets handling the same event afterwards see these
         /// values.
         /// </summary>
@@ -129,7 +129,7 @@ namespace DalveRa.Targets
             } else if (IncludeLayout && !string.IsNullOrEmpty (logEvent.FormattedMessage)) {
                 // Without caller data, the rendered layout alone becomes the payload; if
                 // IncludeLayout is off or the message is empty, no data is set and the index on
-                // line 854 throws.
+                // Properties["data"] below throws.
                 logEvent.Properties ["data"] = new { Layout = Layout.Render (logEvent) };
             }
 

@@ -14,15 +14,15 @@ namespace DalveRa.Targets.Util
         private readonly Dictionary<String, String> _defaultHeaderMap;
         private Dictionary<String, String> _headerParams;
         private readonly String _scheme;
-        private readonly String _basePath;
+        private readonly String _hostName;
         private readonly int _port;
         private Uri _uri;
         private String _postBody;
 
-        public HttpUtil(String scheme, String basePath, int port)
+        public HttpUtil(String scheme, String hostName, int port)
         {
             _scheme = scheme;
-            _basePath = basePath;
+            _hostName = hostName;
             _port = port;
             _defaultHeaderMap = new Dictionary<String, String>();
             _defaultHeaderMap.Add("Content-Type", "application/json;charset=utf-8");
@@ -91,8 +91,8 @@ namespace DalveRa.Targets.Util
             UriBuilder builder = new UriBuilder();
             if (!String.IsNullOrEmpty(_scheme))
                 builder.Scheme = _scheme;
-            if (!String.IsNullOrEmpty(_basePath))
-                builder.Host = _basePath;
+            if (!String.IsNullOrEmpty(_hostName))
+                builder.Host = _hostName;
             // Port 0 means no explicit port, so the scheme's default port applies.
             if (_port != 0)
                 builder.Port = _port;
