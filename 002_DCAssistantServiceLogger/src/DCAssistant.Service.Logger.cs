@@ -9,7 +9,7 @@ namespace DCAssistant.Service.Logger {
     /// </summary>
     public class Logger {
         public static void Setup() {
-            string applicationDirectory = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Adaware\Download Companion\Logs\" + @"WindowsService\DCAssistantServiceLog.log";
+            string logFilePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Adaware\Download Companion\Logs\" + @"WindowsService\DCAssistantServiceLog.log";
 
             Hierarchy logHierarchy = (Hierarchy)LogManager.GetRepository();
             PatternLayout layout = new PatternLayout();
@@ -18,7 +18,7 @@ namespace DCAssistant.Service.Logger {
 
             RollingFileAppender fileappender = new RollingFileAppender();
             fileappender.AppendToFile = true;
-            fileappender.File = applicationDirectory;
+            fileappender.File = logFilePath;
             fileappender.Layout = layout;
             // With zero backups the file is truncated on reaching the size limit, so older entries
             // are discarded rather than kept in numbered files.
@@ -43,7 +43,7 @@ namespace DCAssistant.Service.Logger {
         /// and two memory appenders.
         /// </summary>
         public static void SetupWcfLog() {
-            string applicationDirectory = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Adaware\Download Companion\Logs\" + @"WindowsService\Wcf.log";
+            string logFilePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Adaware\Download Companion\Logs\" + @"WindowsService\Wcf.log";
 
             Hierarchy logHierarchy = (Hierarchy)LogManager.GetRepository();
             PatternLayout layout = new PatternLayout();
@@ -52,7 +52,7 @@ namespace DCAssistant.Service.Logger {
 
             RollingFileAppender fileappender = new RollingFileAppender();
             fileappender.AppendToFile = true;
-            fileappender.File = applicationDirectory;
+            fileappender.File = logFilePath;
             fileappender.Layout = layout;
             fileappender.MaxSizeRollBackups = 0;
             fileappender.MaximumFileSize = "10MB";
