@@ -369,8 +369,8 @@ namespace DownloadManager.UI.ViewModels
                     }
                     else
                     {
-                        var newExtension = $" ({i - 1}){Path.GetExtension(PopupFileName)}";
-                        fileName = PopupFileName.Replace(newExtension, "");
+                        var previousSuffix = $" ({i - 1}){Path.GetExtension(PopupFileName)}";
+                        fileName = PopupFileName.Replace(previousSuffix, "");
                     }
 
                     PopupFileName = $"{fileName} ({i}){Path.GetExtension(PopupFileName)}";

@@ -23,10 +23,10 @@ namespace DownloadManager.UI.Core.Services
                 // two can differ.
                 FileVersionInfo info = FileVersionInfo.GetVersionInfo(assembly.Location);
 
-                string productVersion = info.FileVersion;
+                string fileVersion = info.FileVersion;
                 // A file version that is missing or not in dotted numeric form makes this throw,
                 // and the method returns null.
-                result = new Version(productVersion);
+                result = new Version(fileVersion);
             }
             catch (Exception ex)
             {
